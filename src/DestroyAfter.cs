@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Counts time down; nothing happens when it runs out.
+/// Counts time down and destroys self when it runs out.
 /// </summary>
 public class DestroyAfter : MonoBehaviour {
 	public GameObject self;
@@ -15,6 +15,7 @@ public class DestroyAfter : MonoBehaviour {
 	void Update () {
 		time -= Time.deltaTime;
 		if (time < 0f) {
+			Destroy(self);
 		}
 	}
 }

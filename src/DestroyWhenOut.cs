@@ -1,11 +1,11 @@
 using UnityEngine;
 
 /// <summary>
-/// Trigger exit handler that does nothing.
+/// Destroys whatever leaves this trigger.
 /// </summary>
 public class DestroyWhenOut : MonoBehaviour {
 	
 	void OnTriggerExit2D(Collider2D thing) {
-		
+		Destroy(thing.gameObject);
 	}
 }

@@ -1,19 +1,21 @@
 using UnityEngine;
 
 /// <summary>
-/// Holds a range object, but both trigger handlers do nothing with it.
+/// Shows the range object while the player is inside this trigger.
 /// </summary>
 public class RevealRange : MonoBehaviour {
 	public GameObject visualRange;
 
 	void OnTriggerEnter2D(Collider2D target) {
 		if (target.tag == "Player") {
-
+			visualRange.SetActive(true);
 		}
 
 	}
 
-	void OnTriggerExit2D() {
-
+	void OnTriggerExit2D(Collider2D target) {
+		if (target.tag == "Player") {
+			visualRange.SetActive(false);
+		}
 	}
 }

@@ -248,13 +248,13 @@ public class TopMove : MonoBehaviour {
 			ableToMove = true;
             if (beenInCave == true)
             {
-                // Returning from the cave places the hero at x = 168, but beenInCave is only ever
-                // set to false here.
+                // Returning from the cave places the hero at x = 168, by the cave's mouth.
                 transform.position = new Vector2(168, 0f);
             }
 		}
 
 		if (Application.loadedLevel == 3) {
+			beenInCave = true;
 			// In scene 3 the wall starts as a trigger. Death turns it solid again.
 			wallThing.GetComponent<BoxCollider2D>().isTrigger = true;
 		}

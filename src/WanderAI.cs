@@ -25,10 +25,9 @@ public class WanderAI : MonoBehaviour {
 	}
 
 	void Move() {
-		// The integer overload of Random.Range excludes the maximum, so rx and ry are only -1 or
-		// 0. The object drifts down and left, never up or right.
-		rx = Random.Range (-1, 1);
-		ry = Random.Range (-1, 1);
+		// The integer overload of Random.Range excludes the maximum, so rx and ry are -1, 0 or 1.
+		rx = Random.Range (-1, 2);
+		ry = Random.Range (-1, 2);
 		targetThing = new Vector2 (transform.position.x + (rx * width), transform.position.y + (ry * width));
 		// A Lerp with t = 1 returns the target, so this is a jump with no smoothing.
 		transform.position = new Vector2 (Mathf.Lerp (transform.position.x, targetThing.x, 1f), Mathf.Lerp (transform.position.y, targetThing.y, 1f));
