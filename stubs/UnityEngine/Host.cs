@@ -101,26 +101,22 @@ namespace UnityEngine {
 		}
 
 		static void Wake(bool start) {
-			foreach (var o in objects.ToArray()) {
-				foreach (var s in o.activeSelf ? o.scripts : new List<MonoBehaviour>()) {
-					if (!s.awake) {
-						s.awake = true;
-						Send(s, "Awake", null);
-					}
-					if (start && s.enabled && !s.started) {
-						s.started = true;
-						Send(s, "Start", null);
-					}
+			foreach (var s in objects.ToArray().SelectMany(o => o.scripts)) {
+				if (s.gameObject.activeSelf && !s.awake) {
+					s.awake = true;
+					Send(s, "Awake", null);
+				}
+				if (s.gameObject.activeSelf && start && s.enabled && !s.started) {
+					s.started = true;
+					Send(s, "Start", null);
 				}
 			}
 		}
 
 		static void Each(string method, object arg) {
-			foreach (var o in objects.ToArray()) {
-				foreach (var s in o.activeSelf ? o.scripts : new List<MonoBehaviour>()) {
-					if (s.awake && s.enabled) {
-						Send(s, method, arg);
-					}
+			foreach (var s in objects.ToArray().SelectMany(o => o.scripts)) {
+				if (s.gameObject.activeSelf && s.awake && s.enabled) {
+					Send(s, method, arg);
 				}
 			}
 		}
