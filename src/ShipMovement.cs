@@ -19,9 +19,10 @@ public class ShipMovement : MonoBehaviour {
 	
 	void Update () {
 		if (goShip) {	
-			// This runs every frame while moving, so each frame adds another repeating speed-up
-			// call.
-			InvokeRepeating("ChangeSpeed", 2f, 5f);
+			// This runs every frame while moving; the repeating speed-up call is scheduled once.
+			if (!IsInvoking("ChangeSpeed")) {
+				InvokeRepeating("ChangeSpeed", 2f, 5f);
+			}
 
 			// Forward motion is a move of the transform; sideways motion comes from physics
 			// forces.

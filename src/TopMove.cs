@@ -149,6 +149,7 @@ public class TopMove : MonoBehaviour {
 		if (health == 130f && Input.GetKeyDown (KeyCode.J)) {
 			spriteRenderer.sprite = superSprite;
 			extraSpeedActivated = true;
+			mySpeed = superSpeed;
 		}
 
 

@@ -244,7 +244,7 @@ public class GameTests {
 		Assert.True(At("Ship").x > 0f);
 		Lines("40 LeftArrow", "100");
 		Assert.True(At("Ship").x < 0f && At("Ship").y > 0f);
-		Assert.True(GameObject.Find("Ship").GetComponent<ShipMovement>().speed > 10f);
+		Assert.Equal(10.009f, GameObject.Find("Ship").GetComponent<ShipMovement>().speed, 4);
 	}
 
 	[Fact]

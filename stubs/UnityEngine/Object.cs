@@ -108,6 +108,10 @@ namespace UnityEngine {
 		public void InvokeRepeating(string methodName, float time, float repeatRate) {
 			Host.invokes.Add(new Host.Invoke { script = this, method = methodName, due = Host.time + time, rate = repeatRate });
 		}
+
+		public bool IsInvoking(string methodName) {
+			return Host.invokes.Exists(v => v.script == this && v.method == methodName);
+		}
 	}
 
 	public enum Space { World, Self }
