@@ -35,9 +35,8 @@ public class CyclopsAILong : MonoBehaviour {
 			myPos = new Vector2 (transform.position.x - 2, transform.position.y);
 			direction = tempPlayerTransform - myPos;
 			direction.Normalize ();
-			// 57.29578 converts radians to degrees; the +270 turns the sprite so it points along
-			// the throw.
-			rotation = Quaternion.Euler (new Vector3 (0, 0, Mathf.Atan2 (direction.y, direction.x) * 57.29578f + 270)); 
+			// The +270 turns the sprite so it points along the throw.
+			rotation = Quaternion.Euler (new Vector3 (0, 0, Mathf.Atan2 (direction.y, direction.x) * Mathf.Rad2Deg + 270)); 
 			projectile = (GameObject)Instantiate (sheepie, myPos, rotation);
 			projectile.rigidbody2D.velocity = direction * speed * 2f;
 		}

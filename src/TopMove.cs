@@ -215,9 +215,8 @@ public class TopMove : MonoBehaviour {
 				target = Camera.main.ScreenToWorldPoint (Input.mousePosition);
 				direction = target - myPos;
 				direction.Normalize();
-				// 57.29578 converts radians to degrees; the +270 turns the arrow sprite to point
-				// along its flight.
-				rotation = Quaternion.Euler (new Vector3 (0, 0, Mathf.Atan2 (direction.y, direction.x) * 57.29578f + 270)); 
+				// The +270 turns the arrow sprite to point along its flight.
+				rotation = Quaternion.Euler (new Vector3 (0, 0, Mathf.Atan2 (direction.y, direction.x) * Mathf.Rad2Deg + 270)); 
 				projectile = (GameObject)Instantiate(arrow, myPos, rotation);
 				// Arrow speed is projSpeed × 2 = 40 units per second.
 				projectile.rigidbody2D.velocity = direction * projSpeed * 2f;
@@ -233,7 +232,7 @@ public class TopMove : MonoBehaviour {
 				target = Camera.main.ScreenToWorldPoint (Input.mousePosition);
 				direction = target - myPos;
 				direction.Normalize();
-				rotation = Quaternion.Euler (new Vector3 (0, 0, Mathf.Atan2 (direction.y, direction.x) * 57.29578f + 270)); 
+				rotation = Quaternion.Euler (new Vector3 (0, 0, Mathf.Atan2 (direction.y, direction.x) * Mathf.Rad2Deg + 270)); 
 				projectile = (GameObject)Instantiate(arrow, myPos, rotation);
 				projectile.rigidbody2D.velocity = direction * projSpeed * 2f;
 			}
