@@ -5,11 +5,11 @@ public class ChangeLevel : MonoBehaviour {
 	/// <summary>
 	/// The name "exit" quits the application instead of loading a scene.
 	/// </summary>
-	public void LevelChange(string levelNumber){
-		if (levelNumber == "exit")
+	public void LevelChange(string levelName){
+		if (levelName == "exit")
 			Application.Quit();
 		else
-			Application.LoadLevel (levelNumber);
+			Application.LoadLevel (levelName);
 	}
 
 	void OnTriggerEnter2D(Collider2D thing){
