@@ -12,7 +12,7 @@ public class CyclopsAILong : MonoBehaviour {
 	public static float throwSpeed = 0.8f;
 	public GameObject sheepie;
 
-	private Vector2 tempPlayerTransform;
+	private Vector2 tempPlayerPosition;
 	private float timer;
 	private bool guyInThing = false;
 	private Vector2 myPos;
@@ -31,9 +31,9 @@ public class CyclopsAILong : MonoBehaviour {
 		// come at once.
 		if (guyInThing && (timer >= throwSpeed)) {
 			timer = 0f;
-			tempPlayerTransform = playerTarget.transform.position;
+			tempPlayerPosition = playerTarget.transform.position;
 			myPos = new Vector2 (transform.position.x - 2, transform.position.y);
-			direction = tempPlayerTransform - myPos;
+			direction = tempPlayerPosition - myPos;
 			direction.Normalize ();
 			// The +270 turns the sprite so it points along the throw.
 			rotation = Quaternion.Euler (new Vector3 (0, 0, Mathf.Atan2 (direction.y, direction.x) * Mathf.Rad2Deg + 270)); 
